@@ -54,7 +54,11 @@ namespace GarleVex
             // A null value marks the end of a stream, and empty lines are dropped as well.
             if (!string.IsNullOrEmpty(data))
             {
-                output.AppendLine(data);
+                // Both streams' handlers call this at once, so the appends are taken one at a time.
+                lock (output)
+                {
+                    output.AppendLine(data);
+                }
             }
         }
     }
