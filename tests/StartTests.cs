@@ -15,7 +15,7 @@ namespace PriviNex.Tests
             bool splashVisible = true;
             var started = DateTime.Now;
 
-            var boxes = Ui.Run(splash, caption =>
+            var boxes = Ui.Run(splash, () =>
             {
                 main = Application.OpenForms.OfType<MainScreen>().Single();
                 splashVisible = splash.Visible;

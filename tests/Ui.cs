@@ -15,8 +15,8 @@ namespace PriviNex.Tests
         public static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
 
         // Runs form in its own message loop. Each message box that comes up is recorded as
-        // "caption: text", handed to onBox and closed; the loop is ended after a minute.
-        public static List<string> Run(Form form, Action<string> onBox = null)
+        // "caption: text", onBox is called, and the box is closed; the loop is ended after a minute.
+        public static List<string> Run(Form form, Action onBox = null)
         {
             var boxes = new List<string>();
             var end = DateTime.Now.AddMinutes(1);
@@ -27,7 +27,7 @@ namespace PriviNex.Tests
                     foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         boxes.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        onBox?.Invoke(box.Text);
+                        onBox?.Invoke();
                         box.Close();
                     }
                     if (DateTime.Now > end)
