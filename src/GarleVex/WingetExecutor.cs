@@ -11,7 +11,7 @@ namespace GarleVex
             StringBuilder output = new StringBuilder();
             try
             {
-                var process = new ProcessStartInfo
+                var startInfo = new ProcessStartInfo
                 {
                     FileName = "winget",
                     Arguments = command,
@@ -23,7 +23,7 @@ namespace GarleVex
 
                 using (Process proc = new Process())
                 {
-                    proc.StartInfo = process;
+                    proc.StartInfo = startInfo;
                     // Standard output and error go into the same builder, so lines appear in the
                     // order they arrive, not grouped by stream.
                     proc.OutputDataReceived += (sender, args) => AppendOutput(output, args.Data);
