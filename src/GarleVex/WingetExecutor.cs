@@ -36,7 +36,6 @@ namespace GarleVex
                     proc.BeginErrorReadLine();
 
                     proc.WaitForExit();
-                    proc.WaitForExit();
                 }
             }
             catch (Exception ex)
