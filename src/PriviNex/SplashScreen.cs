@@ -13,7 +13,7 @@ namespace PriviNex
         private Timer timer1;
         private Label AppName;
         private Label Version;
-        private MaterialProgressBar progressBar2;
+        private MaterialProgressBar progressBar;
 
         // This is the constructor that runs when the app is initialized:
         // Initiaizes it, sets the interval, and starts it:
@@ -41,14 +41,14 @@ namespace PriviNex
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            progressBar2.Value += 1;
+            progressBar.Value += 1;
             // Mirrors the bar on the taskbar button against a fixed maximum of 100, so the taskbar
             // shows the same fraction as the bar.
-            TaskbarManager.Instance.SetProgressValue(progressBar2.Value, 100);
+            TaskbarManager.Instance.SetProgressValue(progressBar.Value, 100);
 
             // Stopping here keeps the next tick from pushing Value past the bar's maximum and from
             // opening a second main screen.
-            if (progressBar2.Value >= 100)
+            if (progressBar.Value >= 100)
             {
                 timer1.Stop();
                 ShowMainScreen();
@@ -101,7 +101,7 @@ namespace PriviNex
             timer1 = new Timer(components);
             AppName = new Label();
             Version = new Label();
-            progressBar2 = new MaterialProgressBar();
+            progressBar = new MaterialProgressBar();
             SuspendLayout();
             // 
             // AppName
@@ -131,15 +131,15 @@ namespace PriviNex
             Version.Text = "Version 1.0 | Alpha";
             Version.UseWaitCursor = true; // This is here for a reason, It makes it so the cursor, while loading, is a wait cursor, not the spining plate.
             // 
-            // progressBar2
+            // progressBar
             // 
-            progressBar2.Depth = 0;
-            progressBar2.Location = new Point(13, 111);
-            progressBar2.MouseState = MaterialSkin.MouseState.HOVER;
-            progressBar2.Name = "progressBar2";
-            progressBar2.Size = new Size(286, 5);
-            progressBar2.Style = ProgressBarStyle.Continuous;
-            progressBar2.TabIndex = 3;
+            progressBar.Depth = 0;
+            progressBar.Location = new Point(13, 111);
+            progressBar.MouseState = MaterialSkin.MouseState.HOVER;
+            progressBar.Name = "progressBar";
+            progressBar.Size = new Size(286, 5);
+            progressBar.Style = ProgressBarStyle.Continuous;
+            progressBar.TabIndex = 3;
             // 
             // SplashScreen
             // 
@@ -149,7 +149,7 @@ namespace PriviNex
             BackgroundImage = (Image)resources.GetObject("$this.BackgroundImage");
             BackgroundImageLayout = ImageLayout.Stretch;
             ClientSize = new Size(311, 126);
-            Controls.Add(progressBar2);
+            Controls.Add(progressBar);
             Controls.Add(Version);
             Controls.Add(AppName);
             FormBorderStyle = FormBorderStyle.None;
