@@ -42,13 +42,13 @@ namespace PriviNex
         private void timer1_Tick(object sender, EventArgs e)
         {
             progressBar.Value += 1;
-            // Mirrors the bar on the taskbar button against a fixed maximum of 100, so the taskbar
+            // Mirrors the bar on the taskbar button against the bar's maximum, so the taskbar
             // shows the same fraction as the bar.
-            TaskbarManager.Instance.SetProgressValue(progressBar.Value, 100);
+            TaskbarManager.Instance.SetProgressValue(progressBar.Value, progressBar.Maximum);
 
             // Stopping here keeps the next tick from pushing Value past the bar's maximum and from
             // opening a second main screen.
-            if (progressBar.Value >= 100)
+            if (progressBar.Value >= progressBar.Maximum)
             {
                 timer1.Stop();
                 ShowMainScreen();
