@@ -42,7 +42,7 @@ namespace PriviNex
             base.Dispose(disposing);
         }
 
-        // Self expanatory:
+        // Self explanatory:
         // This is what actually draws the screen.
 
         private void InitializeComponent()
